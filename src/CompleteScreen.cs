@@ -12,8 +12,8 @@ public class CompleteScreen : MonoBehaviour
 
     void OnEnable()
     {
-        // Freezes gameplay while this screen is up; only PauseScreen in this set restores
-        // timeScale, so a new scene starts with whatever value is left here.
+        // Freezes gameplay while this screen is up; GUIManager.Start sets timeScale back when the
+        // next round loads.
         Time.timeScale = 0;
 
         AdsManager.ShowBannerAd();

@@ -57,6 +57,9 @@ public class EnemySpawner : MonoBehaviour {
 		// Example: level 10 gives 3 + ceil(3.233) = 7 enemies.
 		totalEnemies=3+(int)System.Math.Ceiling(currentLevel*0.3233333333333333);
 		GameManager.enemyCount=totalEnemies;
+		GameManager.totalEnemies=totalEnemies;
+		// A new level starts with none of its enemies alive.
+		currentEnemys=0;
 		GameManager.isFinish=false;
 	}
 }

@@ -11,8 +11,8 @@ public class FailedScreen : MonoBehaviour
 	}
     void OnEnable()
     {
-        // Stops the game clock behind the failed screen; Restart and Home reload without setting
-        // timeScale back.
+        // Stops the game clock behind the failed screen; GUIManager.Start sets timeScale back when the
+        // next round loads.
         Time.timeScale = 0;
 
         AdsManager.ShowBannerAd();

@@ -45,6 +45,8 @@ public class GUIManager : MonoBehaviour
 
 	void Start ()
 	{
+        // The screens that freeze the game load levels with timeScale at 0; each new round runs again.
+        Time.timeScale = 1;
         GameState(GameStates.PLAYING);   
 	}
 

@@ -11,8 +11,8 @@ public class PauseScreen : MonoBehaviour
 	}
     void OnEnable()
     {
-        // Pauses gameplay; Resume and Escape set timeScale back to 1, while Restart and Home
-        // reload with it still at 0.
+        // Pauses gameplay; Resume and Escape set timeScale back to 1, and GUIManager.Start does so
+        // when Restart or Home leads to a new round.
         Time.timeScale = 0;
 
         AdsManager.ShowBannerAd();
