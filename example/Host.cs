@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -60,7 +59,7 @@ public static class Host
 	{
 		object argument = text;
 		var receiver = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
-			.Select(c => c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			.Select(c => Engine.Find(c, method))
 			.FirstOrDefault(m => m != null && m.GetParameters().Length == 1);
 		if (receiver != null && text != null)
 		{

@@ -41,7 +41,7 @@ public class GameData {
 		return healthItem;
 	}
 	public static void setMediKit(string key,int count){
-		healthItem=PlayerPrefs.GetInt(key,0)+count;
+		healthItem=getMediKit(key)+count;
 		save(key,healthItem);
 	}
 	static void save(string key,int value){

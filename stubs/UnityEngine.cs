@@ -488,7 +488,7 @@ namespace UnityEngine
 			Call(component, on ? "OnEnable" : "OnDisable", null);
 		}
 
-		internal static MethodInfo Find(Component component, string method)
+		public static MethodInfo Find(Component component, string method)
 		{
 			return component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		}
