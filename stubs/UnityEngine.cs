@@ -439,8 +439,7 @@ namespace UnityEngine
 		static void Load(int level)
 		{
 			levelToLoad = -1;
-			objects.SelectMany(o => o.activeInHierarchy ? o.components.OfType<MonoBehaviour>() : new MonoBehaviour[0]).ToList()
-				.ForEach(b => Call(b, "OnDisable", null));
+			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList().ForEach(c => Enable(c, false));
 			objects.Clear();
 			routines.Clear();
 			Application.loadedLevel = level;
