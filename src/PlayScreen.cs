@@ -79,7 +79,7 @@ public class PlayScreen : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			receverObj.BroadcastMessage ("GameState" ,GUIManager.GameStates.PAUSE, SendMessageOptions.DontRequireReceiver);		
 		}
-		if(Input.GetKeyDown(KeyCode.L))
+		if(Input.GetKeyDown(KeyCode.L) && GameData.healthItem>0)
 		{
 			UseHealthItem();			
 		}

@@ -190,6 +190,7 @@ public class JobsTest
 		Assert.DoesNotContain("button heal", Run("gui"));
 		Run("click 30 30");
 		Assert.Equal(GUIManager.GameStates.PAUSE, GUIManager.GAMESTATE);
+		GameData.setMediKit(GameData.MEDI_KIT, 1);
 		Run("send GameState HOME", "send On_ButtonUp SoundOn", "send On_ButtonUp Play");
 		Assert.Contains("sound full (muted)", Run("key L"));
 	}
@@ -241,10 +242,10 @@ public class JobsTest
 	}
 
 	[Fact]
-	public void RoundsAfterFailedOrCompleteAreNotFrozen()
+	public void RoundsAfterPauseFailedOrCompleteAreNotFrozen()
 	{
 		Play();
-		foreach (var leave in new[] { "send GameState FAILED,send On_ButtonUp Restart", "send GameState COMPLETE,send On_ButtonUp Next" })
+		foreach (var leave in new[] { "send On_ButtonUp Pause,gui,send On_ButtonUp Restart", "send On_ButtonUp Pause,gui,send On_ButtonUp Home,send On_ButtonUp Play", "send GameState FAILED,send On_ButtonUp Restart", "send GameState COMPLETE,send On_ButtonUp Next" })
 		{
 			Run(leave.Split(','));
 			int enemies = Enemies();
