@@ -10,14 +10,14 @@ public class AdsManager{
 
 		private static BannerView bannerView;
 		private static InterstitialAd interstitial;
-		private static int Rnd = -1;
+		private static int adToShow = -1;
 		private static bool isEnabled = true;
 
 		private static AdsManager instance;
 		string ADMOB_ID_BANNER ="YOUR_ADMOB_BANNER_ID";
 		string ADMOB_ID_INTERSTITIAL = "YOUR_ADMOB_INTERSTITIAL_ID";
 		string LEADBOLT_ID="YOUR_LEADBOLT_ID";
-		string HeyzAp_ID="YOUR_HEYZAP_ID";
+		string HEYZAP_ID="YOUR_HEYZAP_ID";
 		string UNITY_APP_ID="YOUR_UNITY_ADS_APP_ID";
 
 		private HZIncentivizedAd.AdDisplayListener listener = delegate(string adState, string adTag) {
@@ -52,10 +52,10 @@ public class AdsManager{
 		if (!isEnabled)
 			return;
 		// The rotation position is persisted so it continues across sessions.
-		Rnd = PlayerPrefs.GetInt("AD_TO_SHOW", -1);
+		adToShow = PlayerPrefs.GetInt("AD_TO_SHOW", -1);
 		RequestBanner();
 		RequestInterstitial();
-		HeyzapAds.start (HeyzAp_ID, HeyzapAds.FLAG_NO_OPTIONS);
+		HeyzapAds.start (HEYZAP_ID, HeyzapAds.FLAG_NO_OPTIONS);
 		HZIncentivizedAd.setDisplayListener(listener);
 		HZIncentivizedAd.fetch("default");
 		UnityEngine.Advertisements.Advertisement.Initialize (UNITY_APP_ID, false);
@@ -87,12 +87,12 @@ public class AdsManager{
 	{
 		if (!isEnabled)
 			return;
-		// Rnd steps from -1 to 8; at -1 nothing is shown, so the first call after a wrap shows no
-		// ad.
-		if (Rnd > 8)
-				Rnd = -1;
+		// adToShow steps from -1 to 8; at -1 nothing is shown, so the first call after a wrap
+		// shows no ad.
+		if (adToShow > 8)
+				adToShow = -1;
 		
-		switch (Rnd)
+		switch (adToShow)
 		{
 		case 0:
 			HZInterstitialAd.show("default");
@@ -139,8 +139,8 @@ public class AdsManager{
 			break;
 		}
 		// Advances and saves even if no ad was displayed.
-		Rnd++;
-		PlayerPrefs.SetInt("AD_TO_SHOW", Rnd);
+		adToShow++;
+		PlayerPrefs.SetInt("AD_TO_SHOW", adToShow);
 		PlayerPrefs.Save();
 	}
 	// Hide banner from admob when its show start
