@@ -16,7 +16,7 @@ public class Finished : MonoBehaviour {
 		// is 0.
 		Time.timeScale=0;
 	}
-	void OnDesable(){
+	void OnDisable(){
 		
 	}
 }

@@ -15,7 +15,7 @@ public class Over : MonoBehaviour {
 		// Freezes the game when the game-over screen appears.
 		Time.timeScale=0;
 	}
-	void OnDesable(){
+	void OnDisable(){
 		
 	}
 }
