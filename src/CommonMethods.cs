@@ -11,35 +11,25 @@ public static class CommonMethods {
 		return pos;
 	}	
 	public static void scaleRect(ref Rect outRect){
-		float x= scalePixelUnit(outRect.x,true);
-		float w= scalePixelUnit(outRect.width,true);
-		float h= scalePixelUnit(outRect.height,false);
-		float y= scalePixelUnit(outRect.y,false);		
-		outRect.x=x;
-		outRect.width=w;
-		outRect.height=h;
-		outRect.y=y;
+		outRect.x=scalePixelUnit(outRect.x,true);
+		outRect.width=scalePixelUnit(outRect.width,true);
+		outRect.height=scalePixelUnit(outRect.height,false);
+		outRect.y=scalePixelUnit(outRect.y,false);
 	}
-	private static float scalePixelUnit(float i, bool isX){
+	private static float scalePixelUnit(float pixels, bool isX){
 		// Reference 1280x720. Example: x=640 on a 1920-wide screen becomes 960.
-		float sc=isX?i *Screen.width / 1280f:i *Screen.height / 720f;
-		return sc;
+		return isX?pixels *Screen.width / 1280f:pixels *Screen.height / 720f;
 	}
 	public static void scaleRect(ref Rect outRect,bool largeScreenDimens){
-		float x= scalePixelUnit(outRect.x,true,largeScreenDimens);
-		float w= scalePixelUnit(outRect.width,true,largeScreenDimens);
-		float h= scalePixelUnit(outRect.height,false,largeScreenDimens);
-		float y= scalePixelUnit(outRect.y,false,largeScreenDimens);		
-		outRect.x=x;
-		outRect.width=w;
-		outRect.height=h;
-		outRect.y=y;
+		outRect.x=scalePixelUnit(outRect.x,true,largeScreenDimens);
+		outRect.width=scalePixelUnit(outRect.width,true,largeScreenDimens);
+		outRect.height=scalePixelUnit(outRect.height,false,largeScreenDimens);
+		outRect.y=scalePixelUnit(outRect.y,false,largeScreenDimens);
 	}
 	/// <summary>
 	/// Same as above but with a height reference of 800; the third flag does not affect the result.
 	/// </summary>
-	private static float scalePixelUnit(float i, bool isX, bool isY){
-		float sc=isX?i *Screen.width / 1280f:i *Screen.height / 800f;
-		return sc;
+	private static float scalePixelUnit(float pixels, bool isX, bool largeScreenDimens){
+		return isX?pixels *Screen.width / 1280f:pixels *Screen.height / 800f;
 	}	
 }

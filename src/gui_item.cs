@@ -12,13 +12,13 @@ public class gui_item {
 		isPressed=false;
 		CommonMethods.scaleRect(ref mRect);
 	}
-	public gui_item(Texture2D text,Texture2D textPress,Rect rec,bool a){
+	public gui_item(Texture2D text,Texture2D textPress,Rect rec,bool largeScreenDimens){
 		mTexture=text;
 		mTexturePressed=textPress;
 		
 		mRect=rec;
 		isPressed=false;
-		CommonMethods.scaleRect(ref mRect,a);
+		CommonMethods.scaleRect(ref mRect,largeScreenDimens);
 	}
 	/// <summary>
 	/// The rect is scaled again from the values passed in, using the 1280x800 reference.
