@@ -22,7 +22,7 @@ public class gui_button {
 	public Rect mRect;
 	protected bool isClickable=false;
 	protected bool mIsmouseDown=false;	
-	protected ButtonClickEventListner ap;
+	protected ButtonClickEventListner mListener;
 	public gui_button(){}
 	/// <summary>
 	/// constructor takes a <c>Texture2D</c> when the button is not pressed
@@ -34,7 +34,7 @@ public class gui_button {
 	public gui_button(Texture2D text,Texture2D textPress,Rect rec,string name, ButtonClickEventListner listner,bool clickable){
 		isClickable=clickable;
 		mName=name;
-		ap=listner;
+		mListener=listner;
 		mTexture=text;
 		mTexturePressed=textPress;		
 		mRect=rec;
@@ -134,8 +134,8 @@ public class gui_button {
 			// outside leaves isPressed set.
 			if (checkItemMouseUp(this, pos))
 			{					
-				if(ap!=null)
-					ap.onClick(mName);	
+				if(mListener!=null)
+					mListener.onClick(mName);	
 			}	
 		}
 	}
