@@ -35,7 +35,7 @@ public class AdsManager{
 		}
 		// Only a completed rewarded video pays out, granting 50 coins.
 		if (adState.Equals("incentivized_result_complete")){
-				GameData.settCoins(50);
+				GameData.setCoins(50);
 		}
 		if (adState.Equals("incentivized_result_incomplete")){
 		}

@@ -18,7 +18,7 @@ public class GameData {
 		userTotalCoins=PlayerPrefs.GetInt("COINS",0);
 		return userTotalCoins;
 	}
-	public static void settCoins(int coins){
+	public static void setCoins(int coins){
 		userTotalCoins=getCoins()+coins;
 		save("COINS",userTotalCoins);
 	}

@@ -44,12 +44,12 @@ public class StoreItem : MonoBehaviour {
 				playBuySound();
 				if(itemName=="MEDI_KIT"){
 					GameData.setMediKit(itemName,1);					
-					GameData.settCoins(-itemPrice);
+					GameData.setCoins(-itemPrice);
 				}else{
 					haveItem=true;
 					// The weapon is marked as owned here, and the price is deducted afterwards.
 					GameData.buyWeapon(itemName,5);					
-					GameData.settCoins(-itemPrice);
+					GameData.setCoins(-itemPrice);
 					button.SetActive(false);
 				}				
 			}else{

@@ -111,7 +111,7 @@ public class JobsTest
 	[Fact]
 	public void BuyingTakesTheWeaponsPriceOnceAndTheMedkitsEachTime()
 	{
-		GameData.settCoins(250);
+		GameData.setCoins(250);
 		Run("send On_ButtonUp Store");
 		Assert.Contains("label $100 at", Run("gui"));
 		Assert.Contains("sound buy", Run("send On_ButtonUp BUY"));
@@ -137,7 +137,7 @@ public class JobsTest
 		Assert.True(Find<StoreItem>().button.activeSelf);
 		Run("send On_ButtonUp BACK", "send On_ButtonUp SoundOn", "send On_ButtonUp Store");
 		Assert.DoesNotContain("sound", Run("send On_ButtonUp BUY"));
-		GameData.settCoins(100);
+		GameData.setCoins(100);
 		Assert.DoesNotContain("sound", Run("send On_ButtonUp BUY"));
 		Assert.True(GameData.haveWeapon("KNIFE"));
 	}
@@ -170,7 +170,7 @@ public class JobsTest
 	[Fact]
 	public void OverlayDrawsTheRoundAndHealsWithMedkits()
 	{
-		GameData.settCoins(75);
+		GameData.setCoins(75);
 		GameData.setMediKit(GameData.MEDI_KIT, 2);
 		GameData.currentWeapon = 4;
 		Play();
@@ -342,8 +342,8 @@ public class JobsTest
 	[Fact]
 	public void GameDataKeepsTheSavedStateAcrossStarts()
 	{
-		GameData.settCoins(120);
-		GameData.settCoins(-20);
+		GameData.setCoins(120);
+		GameData.setCoins(-20);
 		GameData.setMediKit(GameData.MEDI_KIT, 2);
 		GameData.setMediKit(GameData.MEDI_KIT, -1);
 		GameData.buyWeapon("M4", 5);
