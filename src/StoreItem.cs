@@ -16,7 +16,7 @@ public class StoreItem : MonoBehaviour {
 	void Start () {
 		haveItem= GameData.haveWeapon(itemName);
 		// Weapons already owned have their buy button hidden; the medkit's button always stays.
-		if(haveItem && itemName!="MEDI_KIT")
+		if(haveItem && itemName!=GameData.MEDI_KIT)
 			button.SetActive(false);
 		style=new GUIStyle(mSkin.customStyles[2]);
 		style.fontSize =Mathf.RoundToInt (Screen.height*0.07f);
@@ -28,12 +28,12 @@ public class StoreItem : MonoBehaviour {
 	void OnGUI(){
 		if(!haveItem){
 			GUI.depth=-10;
-			GUI.Label(new Rect(Screen.width*0.64f, Screen.height*0.43f, Screen.width*0.17f, Screen.height*0.12f),"$"+itemPrice+string.Empty,style);
+			GUI.Label(new Rect(Screen.width*0.64f, Screen.height*0.43f, Screen.width*0.17f, Screen.height*0.12f),"$"+itemPrice,style);
 		}
-		if(itemName=="MEDI_KIT"){
+		if(itemName==GameData.MEDI_KIT){
 			GUI.depth=-10;
-			GUI.Label(new Rect(Screen.width*0.64f, Screen.height*0.43f, Screen.width*0.17f, Screen.height*0.12f),"$"+itemPrice+string.Empty,style);
-			GUI.Label(new Rect(Screen.width*0.5f, Screen.height*0.53f, Screen.width*0.17f, Screen.height*0.12f),"+"+GameData.getMediKit(itemName)+string.Empty,style);
+			GUI.Label(new Rect(Screen.width*0.64f, Screen.height*0.43f, Screen.width*0.17f, Screen.height*0.12f),"$"+itemPrice,style);
+			GUI.Label(new Rect(Screen.width*0.5f, Screen.height*0.53f, Screen.width*0.17f, Screen.height*0.12f),"+"+GameData.getMediKit(itemName),style);
 		}
 	}
 	void On_ButtonUp(string buttonName){
@@ -42,7 +42,7 @@ public class StoreItem : MonoBehaviour {
 			// plays.
 			if(GameData.userTotalCoins>=itemPrice){
 				playBuySound();
-				if(itemName=="MEDI_KIT"){
+				if(itemName==GameData.MEDI_KIT){
 					GameData.setMediKit(itemName,1);					
 					GameData.setCoins(-itemPrice);
 				}else{
