@@ -34,14 +34,14 @@ public class Store : MonoBehaviour {
 	/// </summary>
 	void On_ButtonUp(string buttonName){
 		if(buttonName=="NEXT"){
-			Debug.Log(buttonName.ToString());
+			Debug.Log(buttonName);
 			currentItem++;
 			if(currentItem>=items.Length)
 				currentItem=0;
 			navigate();
 		}
 		if(buttonName=="PREV"){
-			Debug.Log(buttonName.ToString());
+			Debug.Log(buttonName);
 			currentItem--;
 			if(currentItem<0)
 				currentItem=items.Length-1;
