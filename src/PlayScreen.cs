@@ -39,8 +39,7 @@ public class PlayScreen : MonoBehaviour
 		GameData.getMediKit(GameData.MEDI_KIT);
 		// The player object is reached through the main camera's CameraKick, so a main camera
 		// carrying that component must exist before this runs.
-		GameObject playerRoot = Camera.main.transform.GetComponent<CameraKick>().playerObj;
-		FPSPlayerComponent=playerRoot.GetComponent<FPSPlayer>();
+		FPSPlayerComponent=Camera.main.transform.GetComponent<CameraKick>().playerObj.GetComponent<FPSPlayer>();
 		if(PlayerPrefs.GetInt("SOUND",1)==1){
 			AudioListener.volume =1;
 		}else{
