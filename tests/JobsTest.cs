@@ -8,8 +8,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of ../shared/JOBS.md, each started at level 0 with nothing saved and run through the
-/// host's levels and commands.
+/// The game's jobs, each started at level 0 with nothing saved and run through the host's levels
+/// and commands.
 /// </summary>
 public class JobsTest
 {
